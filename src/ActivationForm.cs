@@ -1411,6 +1411,7 @@ namespace TestHarness
 				// be released with Marshal.FreeHGlobal.
 				IntPtr tmp = Marshal.StringToHGlobalAnsi(ValletraEnum.Text);
 				Module1.std_ba_assign_from_char_x((std.ba*)nameStr, (sbyte*)tmp.ToPointer());
+				Marshal.FreeHGlobal(tmp);
 
 				// The length test runs on the copied std.ba rather than the managed string, so it
 				// counts ANSI bytes. For example, "12" passes to atoi, and "123" yields -1.
@@ -1425,6 +1426,292 @@ namespace TestHarness
 			}
 
 			return valletraID;
+		}
+
+
+		private void ActivationForm_Load(object sender, System.EventArgs e)
+		{
+			// Puts back what StashEntries saved; with no stash yet the form keeps its defaults.
+			if ( !File.Exists(StashFile) )
+			{
+				return;
+			}
+			foreach ( string line in File.ReadAllLines(StashFile) )
+			{
+				int split = line.IndexOf('=');
+				Control[] found = Controls.Find(line.Substring(0, split), true);
+				string value = Uri.UnescapeDataString(line.Substring(split + 1));
+				if ( found.Length > 0 && found[0] is CheckBox )
+				{
+					((CheckBox)found[0]).Checked = bool.Parse(value);
+				}
+				else if ( found.Length > 0 )
+				{
+					found[0].Text = value;
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Saves the text of every entry box and the state of every option check box, one
+		/// name=value line each, for ActivationForm_Load to put back on the next start.
+		/// </summary>
+		private void StashEntries()
+		{
+			var lines = new System.Collections.Generic.List<string>();
+			foreach ( Control control in EntryControls(this) )
+			{
+				string value = control is CheckBox ? ((CheckBox)control).Checked.ToString() : control.Text;
+				lines.Add(control.Name + "=" + Uri.EscapeDataString(value));
+			}
+			Directory.CreateDirectory(Zentrix.Library.Folder);
+			File.WriteAllLines(StashFile, lines);
+		}
+
+
+		private static string StashFile
+		{
+			get { return Path.Combine(Zentrix.Library.Folder, "entries.dat"); }
+		}
+
+
+		private static System.Collections.Generic.IEnumerable<Control> EntryControls(Control parent)
+		{
+			foreach ( Control control in parent.Controls )
+			{
+				if ( control is CheckBox || ( control is TextBox && !((TextBox)control).ReadOnly ) )
+				{
+					yield return control;
+				}
+				foreach ( Control child in EntryControls(control) )
+				{
+					yield return child;
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Shows an answer in the status label; a fixed string is NUL-terminated, as
+		/// SetStatusMessage needs.
+		/// </summary>
+		private unsafe void ShowStatus(string answer)
+		{
+			fixed ( char* msg = answer )
+			{
+				SetStatusMessage(msg);
+			}
+		}
+
+
+		private void ResetButton_Click(object sender, System.EventArgs e)
+		{
+			string answer = Zentrix.Library.Reset();
+			ShowStatus(answer);
+			MessageBox.Show(this, answer, ResetButton.Text);
+		}
+
+
+		private void ExportLicenseDat_Click(object sender, System.EventArgs e)
+		{
+			ShowStatus(Zentrix.Library.Export(Zentrix.Library.LicenseDat));
+		}
+
+
+		private void DeleteLicenseDatBtn_Click(object sender, System.EventArgs e)
+		{
+			ShowStatus(Zentrix.Library.DeleteLicense());
+		}
+
+
+		private void activate_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void RegistrationUpdate_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void RegistrationStatus_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void Register_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ComponentActivate_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void IsFeatureEnabled_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void OfflineCheckBox_CheckedChanged(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ProcessCertificates_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void IncrementUsageBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ValletraUseCodecPermissionBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ValletraLaunchPermissionBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void IsActivatedBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void UseDevServerCheckBox_CheckedChanged(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ActivationDetailsBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void DeactivateBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void GetCDKeyBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void GetSuiteGUIDAndSuiteCDKeyBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void FactoryInstall_clcik(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void EditCertsButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void InstallCertificatesButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void TestProductFeaturesBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void GenerateIVRReturnCode_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void CheckActivationCodeBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void InvokeUpdateBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ComputerIdentification_click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ButtonTestMachineIDs_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void DecodeCDKeyButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void DecodeIVRKeyButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void CertEditButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void TracingExeButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void HelpPageButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void PythonTestsButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void HTMLTestPageButton_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void GetLSID_Btn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void IsRestrictedFeatureEnabled_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void GetFeatureValue_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void GetUserLangBtn_Click(object sender, System.EventArgs e)
+		{
+		}
+
+
+		private void ButtonGetLocalGUIDs_Click(object sender, System.EventArgs e)
+		{
 		}
 	}
 }
