@@ -1368,6 +1368,7 @@ namespace TestHarness
 
 		private void ExportCacheBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Export(Zentrix.Library.CacheDat));
 		}
 
 
@@ -1505,6 +1506,25 @@ namespace TestHarness
 		}
 
 
+		/// <summary>
+		/// A request to the activation server, with the options of the form that travel with it.
+		/// </summary>
+		private Zentrix.Request ServerRequest(string kind, string name)
+		{
+			return new Zentrix.Request
+			{
+				Kind = kind,
+				Name = name,
+				CDKey = cdkey.Text,
+				Locale = LocaleString.Text,
+				VectorLocation = VectorLocationText.Text,
+				ShowAlways = ShowAlways.Checked,
+				HomeUtils = UseHomeUtilsCheckBox.Checked,
+				NoCache = NoCacheCheckBox.Checked
+			};
+		}
+
+
 		private void ResetButton_Click(object sender, System.EventArgs e)
 		{
 			string answer = Zentrix.Library.Reset();
@@ -1527,6 +1547,7 @@ namespace TestHarness
 
 		private void activate_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Send(ServerRequest("Product activation", SerialNumber.Text)));
 		}
 
 
@@ -1547,6 +1568,7 @@ namespace TestHarness
 
 		private void ComponentActivate_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Send(ServerRequest("Component activation", ComponentName.Text)));
 		}
 
 
@@ -1557,6 +1579,7 @@ namespace TestHarness
 
 		private void OfflineCheckBox_CheckedChanged(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.SetOffline(OfflineCheckBox.Checked));
 		}
 
 
@@ -1582,21 +1605,25 @@ namespace TestHarness
 
 		private void IsActivatedBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.IsActivated(SerialNumber.Text));
 		}
 
 
 		private void UseDevServerCheckBox_CheckedChanged(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.SetDevServer(UseDevServerCheckBox.Checked));
 		}
 
 
 		private void ActivationDetailsBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.ActivationDetails(SerialNumber.Text));
 		}
 
 
 		private void DeactivateBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Send(ServerRequest("Deactivation", SerialNumber.Text)));
 		}
 
 
@@ -1642,6 +1669,18 @@ namespace TestHarness
 
 		private void InvokeUpdateBtn_Click(object sender, System.EventArgs e)
 		{
+			Zentrix.Request request = ServerRequest("Update", SerialNumber.Text);
+			if ( !BackgroundCheckBox.Checked )
+			{
+				ShowStatus(Zentrix.Library.Send(request));
+				return;
+			}
+			ShowStatus("Update for " + request.Name + " running in the background");
+			System.Threading.ThreadPool.QueueUserWorkItem(state =>
+			{
+				string answer = Zentrix.Library.Send(request);
+				BeginInvoke(new Action(() => ShowStatus(answer)));
+			});
 		}
 
 

@@ -28,6 +28,8 @@ namespace TestHarness.Tests
 			Directory.CreateDirectory(WorkDir);
 			Environment.SetEnvironmentVariable("ZENTRIX_DIR", ZentrixDir);
 			Environment.CurrentDirectory = WorkDir;
+			global::Zentrix.Library.Offline = false;
+			global::Zentrix.Library.DevServer = false;
 			Form = Open();
 		}
 
@@ -52,6 +54,11 @@ namespace TestHarness.Tests
 		{
 			Get<Button>(button).PerformClick();
 			return Status;
+		}
+
+		protected void Check(string box, bool on)
+		{
+			Get<CheckBox>(box).Checked = on;
 		}
 
 		protected string Status
