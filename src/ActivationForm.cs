@@ -1525,6 +1525,38 @@ namespace TestHarness
 		}
 
 
+		/// <summary>
+		/// Opens a file with the system's opener, or starts a program, and says which, or why not.
+		/// </summary>
+		private static string Start(string file, string arguments)
+		{
+			if ( !File.Exists(file) )
+			{
+				return file + " not found";
+			}
+			try
+			{
+				Process.Start(file, arguments);
+				return "Started " + file;
+			}
+			catch ( Exception ex )
+			{
+				return "Could not start " + file + ": " + ex.Message;
+			}
+		}
+
+
+		/// <summary>
+		/// Asks for a Valletra permission for the ID that GetValletraComponentID reads.
+		/// </summary>
+		private unsafe void ValletraPermission(string permission)
+		{
+			std.ba name = new std.ba();
+			int id = GetValletraComponentID(&name);
+			ShowStatus(Zentrix.Library.ValletraPermission(permission, id, new string(Module1.std_ba_cstr(&name))));
+		}
+
+
 		private void ResetButton_Click(object sender, System.EventArgs e)
 		{
 			string answer = Zentrix.Library.Reset();
@@ -1553,16 +1585,19 @@ namespace TestHarness
 
 		private void RegistrationUpdate_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.UpdateRegistration(SerialNumber.Text, oldCdKey.Text, newCDkey.Text));
 		}
 
 
 		private void RegistrationStatus_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.RegistrationStatus(SerialNumber.Text));
 		}
 
 
 		private void Register_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Register(SerialNumber.Text, cdkey.Text));
 		}
 
 
@@ -1574,6 +1609,7 @@ namespace TestHarness
 
 		private void IsFeatureEnabled_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Feature(SerialNumber.Text, null, featureName.Text, false));
 		}
 
 
@@ -1585,21 +1621,25 @@ namespace TestHarness
 
 		private void ProcessCertificates_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.ProcessCertificates());
 		}
 
 
 		private void IncrementUsageBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.IncrementUsage(SerialNumber.Text));
 		}
 
 
 		private void ValletraUseCodecPermissionBtn_Click(object sender, System.EventArgs e)
 		{
+			ValletraPermission("UseCodecPermission");
 		}
 
 
 		private void ValletraLaunchPermissionBtn_Click(object sender, System.EventArgs e)
 		{
+			ValletraPermission("LaunchPermission");
 		}
 
 
@@ -1629,11 +1669,13 @@ namespace TestHarness
 
 		private void GetCDKeyBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.CDKeyContents(SerialNumber.Text));
 		}
 
 
 		private void GetSuiteGUIDAndSuiteCDKeyBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.SuiteGUIDAndCDKey(SerialNumber.Text));
 		}
 
 
@@ -1644,16 +1686,19 @@ namespace TestHarness
 
 		private void EditCertsButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Start(Zentrix.Library.InstalledCertificate, ""));
 		}
 
 
 		private void InstallCertificatesButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.InstallTestCertificate());
 		}
 
 
 		private void TestProductFeaturesBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.ProductFeatures(SerialNumber.Text, UseCertificateFeaturesChkBox.Checked));
 		}
 
 
@@ -1736,11 +1781,13 @@ namespace TestHarness
 
 		private void IsRestrictedFeatureEnabled_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Feature(SerialNumber.Text, RestrictedApp.Text, RestrictedFeature.Text, false));
 		}
 
 
 		private void GetFeatureValue_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Feature(SerialNumber.Text, null, featureName.Text, true));
 		}
 
 

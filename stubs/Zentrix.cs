@@ -116,11 +116,7 @@ namespace Zentrix
 		/// </summary>
 		public static string IsActivated(string product)
 		{
-			if ( product.Length == 0 )
-			{
-				return "Input error: no product name";
-			}
-			return product + " is not activated: " + LicenseDat + " records no activation";
+			return InputError("product name", product) ?? product + " is not activated: " + LicenseDat + " records no activation";
 		}
 
 		/// <summary>
@@ -128,9 +124,10 @@ namespace Zentrix
 		/// </summary>
 		public static string ActivationDetails(string product)
 		{
-			if ( product.Length == 0 )
+			string error = InputError("product name", product);
+			if ( error != null )
 			{
-				return "Input error: no product name";
+				return error;
 			}
 			var entries = new List<string>();
 			foreach ( KeyValuePair<string, string> entry in ReadRecord() )
@@ -154,6 +151,233 @@ namespace Zentrix
 			}
 			return product + ": not activated; " + LicenseDat + ": " + ( entries.Count == 0 ? "no entries" : string.Join(", ", entries) )
 				+ "; " + TimeLockDat + ": " + timeLock + "; " + CacheDat + ": " + requests + " requests";
+		}
+
+		/// <summary>
+		/// The registration server, a plain stand-in that accepts: the CD key is recorded.
+		/// </summary>
+		public static string Register(string product, string cdKey)
+		{
+			string error = InputError("product name", product, "CD key", cdKey);
+			if ( error != null )
+			{
+				return error;
+			}
+			if ( Offline )
+			{
+				return product + " is offline: the registration was not sent";
+			}
+			Dictionary<string, string> record = ReadRecord();
+			record[product + ".CDKey"] = cdKey;
+			WriteRecord(record);
+			return product + " registered with CD key " + cdKey;
+		}
+
+		public static string RegistrationStatus(string product)
+		{
+			string key = Entry(product, "CDKey");
+			return InputError("product name", product) ?? ( key == null ? product + " is not registered" : product + " is registered with CD key " + key );
+		}
+
+		/// <summary>
+		/// Moves the registration to the new key when the old key is the one recorded.
+		/// </summary>
+		public static string UpdateRegistration(string product, string oldKey, string newKey)
+		{
+			string registered = Entry(product, "CDKey");
+			if ( registered == null )
+			{
+				return InputError("product name", product) ?? product + " is not registered";
+			}
+			if ( registered != oldKey )
+			{
+				return "The old CD key does not match the one registered for " + product;
+			}
+			return Register(product, newKey);
+		}
+
+		public static string IncrementUsage(string product)
+		{
+			string error = InputError("product name", product);
+			if ( error != null )
+			{
+				return error;
+			}
+			Dictionary<string, string> record = ReadRecord();
+			string count;
+			int uses = record.TryGetValue(product + ".Usage", out count) ? int.Parse(count) + 1 : 1;
+			record[product + ".Usage"] = uses.ToString();
+			WriteRecord(record);
+			return product + " used " + uses + " times";
+		}
+
+		public static string CDKeyContents(string product)
+		{
+			string key = Entry(product, "CDKey");
+			return InputError("product name", product) ?? ( key == null ? "No CD key is registered for " + product : "CD key of " + product + ": " + key );
+		}
+
+		public static string SuiteGUIDAndCDKey(string product)
+		{
+			string guid = Entry(product, "SuiteGUID");
+			string key = Entry(product, "CDKey");
+			return InputError("product name", product) ?? product + ": suite GUID " + ( guid ?? "missing, no processed certificate holds one" )
+				+ "; suite CD key " + ( key ?? "missing, not registered" );
+		}
+
+		public const string TestCertificate = "TestCertificate.cert";
+
+		static string CertificateFolder
+		{
+			get { return Path.Combine(Folder, "certificates"); }
+		}
+
+		public static string InstalledCertificate
+		{
+			get { return Path.Combine(CertificateFolder, TestCertificate); }
+		}
+
+		/// <summary>
+		/// Copies the test certificate that ships beside the program into the stand-in's folder.
+		/// </summary>
+		public static string InstallTestCertificate()
+		{
+			string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, TestCertificate);
+			if ( !File.Exists(shipped) )
+			{
+				return shipped + " not found";
+			}
+			Directory.CreateDirectory(CertificateFolder);
+			File.Copy(shipped, InstalledCertificate, true);
+			return "Installed " + TestCertificate + " into " + CertificateFolder;
+		}
+
+		/// <summary>
+		/// The entries of every installed certificate.
+		/// </summary>
+		static Dictionary<string, string> CertificateEntries(out int certificates)
+		{
+			var entries = new Dictionary<string, string>();
+			string[] files = Directory.Exists(CertificateFolder) ? Directory.GetFiles(CertificateFolder, "*.cert") : new string[0];
+			foreach ( string file in files )
+			{
+				foreach ( KeyValuePair<string, string> entry in ReadEntries(file) )
+				{
+					entries[entry.Key] = entry.Value;
+				}
+			}
+			certificates = files.Length;
+			return entries;
+		}
+
+		/// <summary>
+		/// Merges the installed certificates into the licence record.
+		/// </summary>
+		public static string ProcessCertificates()
+		{
+			int certificates;
+			Dictionary<string, string> entries = CertificateEntries(out certificates);
+			if ( certificates == 0 )
+			{
+				return "No certificates installed";
+			}
+			Dictionary<string, string> record = ReadRecord();
+			foreach ( KeyValuePair<string, string> entry in entries )
+			{
+				record[entry.Key] = entry.Value;
+			}
+			WriteRecord(record);
+			return "Processed " + certificates + " certificates: " + entries.Count + " entries taken into " + LicenseDat;
+		}
+
+		/// <summary>
+		/// A feature, or with an app a restricted feature of that app: unknown when the record
+		/// does not hold it, else not enabled, because no product is ever activated.
+		/// </summary>
+		public static string Feature(string product, string app, string feature, bool withValue)
+		{
+			string error = app == null ? InputError("product name", product, "feature name", feature)
+				: InputError("product name", product, "restricted app", app, "restricted feature", feature);
+			string name = app == null ? "Feature " + feature : "Restricted feature " + feature + " of " + app;
+			string value = Entry(product, ( app == null ? "Feature." : "Restricted." + app + "." ) + feature);
+			if ( error != null || value == null )
+			{
+				return error ?? name + " is unknown to " + product;
+			}
+			return name + ( withValue ? " has the value " + value + " but" : "" ) + " is not enabled: " + product + " is not activated";
+		}
+
+		/// <summary>
+		/// Every feature of the product with its state, from the record or from the certificates.
+		/// </summary>
+		public static string ProductFeatures(string product, bool fromCertificates)
+		{
+			int certificates;
+			Dictionary<string, string> source = fromCertificates ? CertificateEntries(out certificates) : ReadRecord();
+			var features = new List<string>();
+			foreach ( KeyValuePair<string, string> entry in source )
+			{
+				if ( entry.Key.StartsWith(product + ".Feature.") || entry.Key.StartsWith(product + ".Restricted.") )
+				{
+					features.Add(entry.Key.Substring(product.Length + 1) + "=" + entry.Value + " not enabled");
+				}
+			}
+			string from = fromCertificates ? "the installed certificates" : LicenseDat;
+			return InputError("product name", product) ?? ( features.Count == 0 ? "No features of " + product + " in " + from
+				: product + " features in " + from + ": " + string.Join(", ", features) );
+		}
+
+		/// <summary>
+		/// A Valletra permission for the ID from GetValletraComponentID: -2 and -1 are input
+		/// errors, and a valid ID is denied, because the product is not activated.
+		/// </summary>
+		public static string ValletraPermission(string permission, int id, string text)
+		{
+			if ( id == -2 )
+			{
+				return "Input error: no Valletra component or codec ID";
+			}
+			if ( id == -1 )
+			{
+				return "Input error: Valletra ID " + text + " is longer than two characters";
+			}
+			return "Valletra " + permission + " for ID " + id + " denied: the product is not activated";
+		}
+
+		/// <summary>
+		/// Names the first empty entry of the label, value pairs as an input error; null when all
+		/// are given.
+		/// </summary>
+		static string InputError(params string[] labelsAndValues)
+		{
+			for ( int i = 0; i < labelsAndValues.Length; i += 2 )
+			{
+				if ( labelsAndValues[i + 1].Length == 0 )
+				{
+					return "Input error: no " + labelsAndValues[i];
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The product's entry of that name in the licence record, or null.
+		/// </summary>
+		static string Entry(string product, string name)
+		{
+			string value;
+			return ReadRecord().TryGetValue(product + "." + name, out value) ? value : null;
+		}
+
+		static void WriteRecord(Dictionary<string, string> record)
+		{
+			var lines = new List<string>();
+			foreach ( KeyValuePair<string, string> entry in record )
+			{
+				lines.Add(entry.Key + "=" + entry.Value);
+			}
+			Directory.CreateDirectory(Folder);
+			File.WriteAllLines(PathOf(LicenseDat), lines);
 		}
 
 		/// <summary>
