@@ -1681,6 +1681,7 @@ namespace TestHarness
 
 		private void FactoryInstall_clcik(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.FactoryInstall());
 		}
 
 
@@ -1704,11 +1705,21 @@ namespace TestHarness
 
 		private void GenerateIVRReturnCode_Click(object sender, System.EventArgs e)
 		{
+			Zentrix.Fingerprint print = Zentrix.Library.TakeFingerprint(ServerRequest("Test keys", SerialNumber.Text));
+			MACDisplay.Text = print.MAC;
+			VolumeSerialNumberDisplay.Text = print.VolumeSerial;
+			DSTDisplay.Text = print.DST;
+			InstallDateDisplay.Text = print.InstallDate;
+			DaySinceDisplay.Text = print.DaysSince;
+			IVRHexCodeDisplay.Text = print.IVRHexCode;
+			InstallTestCertificatesButton.Text = print.IVRSubmissionCode;
+			ShowStatus(print.Answer);
 		}
 
 
 		private void CheckActivationCodeBtn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.CheckActivationCode(IVRText1.Text, IVRText2.Text, IVRText3.Text, IVRText4.Text, IVRText5.Text));
 		}
 
 
@@ -1731,21 +1742,25 @@ namespace TestHarness
 
 		private void ComputerIdentification_click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.ComputerIdentification());
 		}
 
 
 		private void ButtonTestMachineIDs_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.TestMachineIDs());
 		}
 
 
 		private void DecodeCDKeyButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Decode("CD key", KeyTextEntry.Text));
 		}
 
 
 		private void DecodeIVRKeyButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.Decode("IVR key", KeyTextEntry.Text));
 		}
 
 
@@ -1776,6 +1791,7 @@ namespace TestHarness
 
 		private void GetLSID_Btn_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.LiveShare.ProfileID(LSUID_Text.Text));
 		}
 
 
@@ -1793,11 +1809,14 @@ namespace TestHarness
 
 		private void GetUserLangBtn_Click(object sender, System.EventArgs e)
 		{
+			LocaleString.Text = Zentrix.Library.UserLanguage();
+			ShowStatus("User language: " + LocaleString.Text);
 		}
 
 
 		private void ButtonGetLocalGUIDs_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Zentrix.Library.LocalGUIDs());
 		}
 	}
 }

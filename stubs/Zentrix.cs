@@ -2,7 +2,12 @@
 // it talks to; neither can be had here. It keeps its state in plain files in its own folder.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Net.NetworkInformation;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Zentrix
 {
@@ -345,6 +350,169 @@ namespace Zentrix
 		}
 
 		/// <summary>
+		/// This machine's fingerprint, read for real, and the IVR submission code computed from
+		/// product, CD key, MAC and volume serial. The test keys come from the activation server,
+		/// which refuses them.
+		/// </summary>
+		public static Fingerprint TakeFingerprint(Request request)
+		{
+			var print = new Fingerprint();
+			print.MAC = MAC();
+			print.VolumeSerial = VolumeSerial();
+			TimeZoneInfo zone = TimeZoneInfo.Local;
+			print.DST = zone.IsDaylightSavingTime(DateTime.Now) ? "In force (" + zone.DaylightName + ")" : "Not in force (" + zone.StandardName + ")";
+			DateTime installed = InstallDate();
+			print.InstallDate = installed.ToString("yyyy-MM-dd");
+			print.DaysSince = ( DateTime.Today - installed ).Days.ToString();
+			ulong code = Hash(string.Join("|", request.Name, request.CDKey, print.MAC, print.VolumeSerial));
+			print.IVRHexCode = code.ToString("X16");
+			print.IVRSubmissionCode = code.ToString("D20").Insert(15, "-").Insert(10, "-").Insert(5, "-");
+			print.Answer = Send(request);
+			return print;
+		}
+
+		/// <summary>
+		/// The address of the first non-loopback network interface that has one.
+		/// </summary>
+		static string MAC()
+		{
+			foreach ( NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces() )
+			{
+				byte[] address = nic.GetPhysicalAddress().GetAddressBytes();
+				if ( nic.NetworkInterfaceType != NetworkInterfaceType.Loopback && address.Length > 0 )
+				{
+					return BitConverter.ToString(address);
+				}
+			}
+			return "none";
+		}
+
+		[DllImport("libc", SetLastError = true)]
+		static extern int statvfs(string path, byte[] buffer);
+
+		/// <summary>
+		/// The file-system ID of the system volume (f_fsid of statvfs on "/", 64-bit Linux).
+		/// </summary>
+		static string VolumeSerial()
+		{
+			var buffer = new byte[256];
+			if ( statvfs("/", buffer) != 0 )
+			{
+				return "unknown (statvfs error " + Marshal.GetLastWin32Error() + ")";
+			}
+			return BitConverter.ToUInt64(buffer, 64).ToString("X16");
+		}
+
+		/// <summary>
+		/// The install date in timelock.dat, which is started the first time it is needed.
+		/// </summary>
+		static DateTime InstallDate()
+		{
+			if ( !File.Exists(PathOf(TimeLockDat)) )
+			{
+				StartTimeLock();
+			}
+			return DateTime.ParseExact(File.ReadAllText(PathOf(TimeLockDat)).Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+		}
+
+		static string StartTimeLock()
+		{
+			string today = DateTime.Today.ToString("yyyy-MM-dd");
+			Directory.CreateDirectory(Folder);
+			File.WriteAllText(PathOf(TimeLockDat), today);
+			return today;
+		}
+
+		internal static ulong Hash(string text)
+		{
+			using ( SHA256 sha = SHA256.Create() )
+			{
+				return BitConverter.ToUInt64(sha.ComputeHash(Encoding.UTF8.GetBytes(text)), 0);
+			}
+		}
+
+		/// <summary>
+		/// An IVR return code needs all five groups; it is always refused.
+		/// </summary>
+		public static string CheckActivationCode(params string[] groups)
+		{
+			if ( Array.Exists(groups, group => group.Length == 0) )
+			{
+				return "Input error: fill all five groups of the IVR return code";
+			}
+			return "IVR return code " + string.Join("-", groups) + " refused: not a valid activation code";
+		}
+
+		public static string ComputerIdentification()
+		{
+			return "Computer " + Environment.MachineName + ", user " + Environment.UserName + ", domain " + Environment.UserDomainName + ", " + Environment.OSVersion;
+		}
+
+		/// <summary>
+		/// A fresh licence record holding this machine's IDs, and a fresh time lock dated today.
+		/// </summary>
+		public static string FactoryInstall()
+		{
+			var record = new Dictionary<string, string>();
+			record["MAC"] = MAC();
+			record["VolumeSerial"] = VolumeSerial();
+			WriteRecord(record);
+			return "Factory install: fresh " + LicenseDat + " with MAC " + record["MAC"] + " and volume serial " + record["VolumeSerial"] + ", time lock dated " + StartTimeLock();
+		}
+
+		/// <summary>
+		/// Compares this machine's IDs with those recorded by the factory install.
+		/// </summary>
+		public static string TestMachineIDs()
+		{
+			Dictionary<string, string> record = ReadRecord();
+			var answers = new List<string>();
+			foreach ( KeyValuePair<string, string> id in new Dictionary<string, string> { { "MAC", MAC() }, { "VolumeSerial", VolumeSerial() } } )
+			{
+				string recorded;
+				if ( record.TryGetValue(id.Key, out recorded) )
+				{
+					answers.Add(id.Key + ( recorded == id.Value ? " matches" : " differs: recorded " + recorded + ", this machine " + id.Value ));
+				}
+			}
+			return answers.Count == 0 ? "No machine IDs recorded: run Factory Install" : string.Join("; ", answers);
+		}
+
+		/// <summary>
+		/// This machine's own ID and the GUIDs that the licence record holds.
+		/// </summary>
+		public static string LocalGUIDs()
+		{
+			string machineId = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : "none";
+			var guids = new List<string>();
+			foreach ( KeyValuePair<string, string> entry in ReadRecord() )
+			{
+				Guid guid;
+				if ( Guid.TryParse(entry.Value, out guid) )
+				{
+					guids.Add(entry.Key + "=" + entry.Value);
+				}
+			}
+			return "Machine ID " + machineId + "; GUIDs in " + LicenseDat + ": " + ( guids.Count == 0 ? "none" : string.Join(", ", guids) );
+		}
+
+		/// <summary>
+		/// Decoding refuses every key.
+		/// </summary>
+		public static string Decode(string kind, string key)
+		{
+			return InputError(kind, key) ?? kind + " " + key + " is not valid";
+		}
+
+		/// <summary>
+		/// The user's language as a lower-case three-letter Windows code, like "enu".
+		/// </summary>
+		public static string UserLanguage()
+		{
+			return CultureInfo.CurrentUICulture.ThreeLetterWindowsLanguageName.ToLowerInvariant();
+		}
+
+		/// <summary>
 		/// Names the first empty entry of the label, value pairs as an input error; null when all
 		/// are given.
 		/// </summary>
@@ -429,5 +597,35 @@ namespace Zentrix
 		public bool ShowAlways;
 		public bool HomeUtils;
 		public bool NoCache;
+	}
+
+	/// <summary>
+	/// What Generate CD and IVR Test Keys shows.
+	/// </summary>
+	public class Fingerprint
+	{
+		public string MAC;
+		public string VolumeSerial;
+		public string DST;
+		public string InstallDate;
+		public string DaysSince;
+		public string IVRHexCode;
+		public string IVRSubmissionCode;
+		public string Answer;
+	}
+
+	/// <summary>
+	/// The LiveShare service, a plain stand-in: the profile ID is derived from the long user ID.
+	/// </summary>
+	public static class LiveShare
+	{
+		public static string ProfileID(string longUserId)
+		{
+			if ( longUserId.Length == 0 )
+			{
+				return "Input error: no long user ID";
+			}
+			return "LiveShare profile ID of " + longUserId + ": " + Library.Hash(longUserId).ToString("X16");
+		}
 	}
 }
