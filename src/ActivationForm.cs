@@ -1526,9 +1526,10 @@ namespace TestHarness
 
 
 		/// <summary>
-		/// Opens a file with the system's opener, or starts a program, and says which, or why not.
+		/// Opens a file with the system's opener, starts it when it is a program, or runs it with
+		/// the interpreter given, and says which, or why not.
 		/// </summary>
-		private static string Start(string file, string arguments)
+		private static string Start(string file, string interpreter = null)
 		{
 			if ( !File.Exists(file) )
 			{
@@ -1536,13 +1537,29 @@ namespace TestHarness
 			}
 			try
 			{
-				Process.Start(file, arguments);
-				return "Started " + file;
+				if ( interpreter == null )
+				{
+					Process.Start(file);
+				}
+				else
+				{
+					Process.Start(interpreter, "\"" + file + "\"");
+				}
+				return "Started " + ( interpreter + " " + file ).Trim();
 			}
 			catch ( Exception ex )
 			{
 				return "Could not start " + file + ": " + ex.Message;
 			}
+		}
+
+
+		/// <summary>
+		/// A file in the program's folder.
+		/// </summary>
+		private static string ProgramFile(string name)
+		{
+			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
 		}
 
 
@@ -1687,7 +1704,7 @@ namespace TestHarness
 
 		private void EditCertsButton_Click(object sender, System.EventArgs e)
 		{
-			ShowStatus(Start(Zentrix.Library.InstalledCertificate, ""));
+			ShowStatus(Start(Zentrix.Library.InstalledCertificate));
 		}
 
 
@@ -1766,26 +1783,31 @@ namespace TestHarness
 
 		private void CertEditButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Start(ProgramFile("Certificate Editor.exe")));
 		}
 
 
 		private void TracingExeButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Start(ProgramFile("Tracing.exe")));
 		}
 
 
 		private void HelpPageButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Start(ProgramFile("HelpPage.html")));
 		}
 
 
 		private void PythonTestsButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Start(ProgramFile("PythonTests.py"), "python"));
 		}
 
 
 		private void HTMLTestPageButton_Click(object sender, System.EventArgs e)
 		{
+			ShowStatus(Start(ProgramFile("TestPage.html")));
 		}
 
 
