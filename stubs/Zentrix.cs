@@ -33,7 +33,7 @@ namespace Zentrix
 			}
 		}
 
-		public static string PathOf(string file)
+		static string PathOf(string file)
 		{
 			return Path.Combine(Folder, file);
 		}
