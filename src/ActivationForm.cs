@@ -155,18 +155,15 @@ namespace TestHarness
 			char* Scan = msg;
 			// The scan stops at the first 16-bit zero, so msg must contain a terminator or the
 			// loop reads past the buffer.
-			while ( *(Int16*)Scan != (int)0 )
+			while ( *Scan != '\0' )
 			{
 				Scan++;
 			}
 
-			IntPtr tmp = new System.IntPtr(msg);
 			// The length is the count of UTF-16 units before the terminator, because char pointer
 			// subtraction counts elements. For example, a buffer holding "OK\0" gives length 2. An
 			// empty string gives length 0.
-			string managedStr = Marshal.PtrToStringUni(tmp, (int)(Scan - msg));
-
-			StatusMsg.Text = managedStr;
+			StatusMsg.Text = Marshal.PtrToStringUni(new IntPtr(msg), (int)(Scan - msg));
 			
 			// Repaints the label immediately so the message shows even while a long call is still
 			// blocking the UI thread.
@@ -1406,23 +1403,23 @@ namespace TestHarness
 		public unsafe int GetValletraComponentID(std.ba* nameStr )
 		{
 			int valletraID = -2;
-			if ( ValletraEnum.Text.Length > (int)0 )
+			if ( ValletraEnum.Text.Length > 0 )
 			{
 				// The ANSI copy is allocated in unmanaged memory by StringToHGlobalAnsi and has to
 				// be released with Marshal.FreeHGlobal.
 				IntPtr tmp = Marshal.StringToHGlobalAnsi(ValletraEnum.Text);
-				Module1.std_ba_assign_from_char_x((std.ba*)nameStr, (sbyte*)tmp.ToPointer());
+				Module1.std_ba_assign_from_char_x(nameStr, (sbyte*)tmp.ToPointer());
 				Marshal.FreeHGlobal(tmp);
 
 				// The length test runs on the copied std.ba rather than the managed string, so it
 				// counts ANSI bytes. For example, "12" passes to atoi, and "123" yields -1.
-				if ( Module1.std_ba_size((std.ba*)((std.ba*)nameStr)) > (uint)2 )
+				if ( Module1.std_ba_size(nameStr) > 2 )
 				{
 					valletraID = -1;
 				}
 				else
 				{
-					valletraID = Module1.atoi((sbyte*)Module1.std_ba_cstr((std.ba*)(std.ba*)nameStr));
+					valletraID = Module1.atoi(Module1.std_ba_cstr(nameStr));
 				}
 			}
 
