@@ -693,7 +693,7 @@ namespace TestHarness
 			this.FactoryInstall.Size = new System.Drawing.Size(72, 48);
 			this.FactoryInstall.TabIndex = 12;
 			this.FactoryInstall.Text = "Factory Install";
-			this.FactoryInstall.Click += new System.EventHandler(this.FactoryInstall_clcik);
+			this.FactoryInstall.Click += new System.EventHandler(this.FactoryInstall_Click);
 			// 
 			// groupBox9
 			// 
@@ -1032,7 +1032,7 @@ namespace TestHarness
 			this.ComputerIdentification.Size = new System.Drawing.Size(192, 32);
 			this.ComputerIdentification.TabIndex = 0;
 			this.ComputerIdentification.Text = "Get Computer Identification Info";
-			this.ComputerIdentification.Click += new System.EventHandler(this.ComputerIdentification_click);
+			this.ComputerIdentification.Click += new System.EventHandler(this.ComputerIdentification_Click);
 			// 
 			// ButtonTestMachineIDs
 			// 
@@ -1693,7 +1693,7 @@ namespace TestHarness
 		}
 
 
-		private void FactoryInstall_clcik(object sender, System.EventArgs e)
+		private void FactoryInstall_Click(object sender, System.EventArgs e)
 		{
 			ShowStatus(Zentrix.Library.FactoryInstall());
 		}
@@ -1754,7 +1754,7 @@ namespace TestHarness
 		}
 
 
-		private void ComputerIdentification_click(object sender, System.EventArgs e)
+		private void ComputerIdentification_Click(object sender, System.EventArgs e)
 		{
 			ShowStatus(Zentrix.Library.ComputerIdentification());
 		}
