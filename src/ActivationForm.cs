@@ -92,7 +92,7 @@ namespace TestHarness
 		private System.Windows.Forms.Button DecodeCDKeyButton;
 		private System.Windows.Forms.Button DecodeIVRKeyButton;
 		private System.Windows.Forms.TextBox KeyTextEntry;
-		private System.Windows.Forms.TextBox InstallTestCertificatesButton;
+		private System.Windows.Forms.TextBox IVRSubmissionCodeDisplay;
 		private System.Windows.Forms.Button InstallCertificatesButton;
 		private System.Windows.Forms.GroupBox groupBox9;
 		private System.Windows.Forms.GroupBox groupBox10;
@@ -244,7 +244,7 @@ namespace TestHarness
 			this.label13 = new System.Windows.Forms.Label();
 			this.GenerateIVRReturnCode = new System.Windows.Forms.Button();
 			this.IVRHexCodeDisplay = new System.Windows.Forms.TextBox();
-			this.InstallTestCertificatesButton = new System.Windows.Forms.TextBox();
+			this.IVRSubmissionCodeDisplay = new System.Windows.Forms.TextBox();
 			this.label15 = new System.Windows.Forms.Label();
 			this.label14 = new System.Windows.Forms.Label();
 			this.IVRText1 = new System.Windows.Forms.TextBox();
@@ -909,14 +909,14 @@ namespace TestHarness
 			this.IVRHexCodeDisplay.TabIndex = 53;
 			this.IVRHexCodeDisplay.TabStop = false;
 			// 
-			// InstallTestCertificatesButton
+			// IVRSubmissionCodeDisplay
 			// 
-			this.InstallTestCertificatesButton.Location = new System.Drawing.Point(765, 791);
-			this.InstallTestCertificatesButton.Name = "InstallTestCertificatesButton";
-			this.InstallTestCertificatesButton.ReadOnly = true;
-			this.InstallTestCertificatesButton.Size = new System.Drawing.Size(304, 20);
-			this.InstallTestCertificatesButton.TabIndex = 48;
-			this.InstallTestCertificatesButton.TabStop = false;
+			this.IVRSubmissionCodeDisplay.Location = new System.Drawing.Point(765, 791);
+			this.IVRSubmissionCodeDisplay.Name = "IVRSubmissionCodeDisplay";
+			this.IVRSubmissionCodeDisplay.ReadOnly = true;
+			this.IVRSubmissionCodeDisplay.Size = new System.Drawing.Size(304, 20);
+			this.IVRSubmissionCodeDisplay.TabIndex = 48;
+			this.IVRSubmissionCodeDisplay.TabStop = false;
 			// 
 			// label15
 			// 
@@ -1322,7 +1322,7 @@ namespace TestHarness
 			this.Controls.Add(this.IVRText1);
 			this.Controls.Add(this.CheckActivationCodeBtn);
 			this.Controls.Add(this.IVRHexCodeDisplay);
-			this.Controls.Add(this.InstallTestCertificatesButton);
+			this.Controls.Add(this.IVRSubmissionCodeDisplay);
 			this.Controls.Add(this.label15);
 			this.Controls.Add(this.groupBox11);
 			this.Controls.Add(this.groupBox12);
@@ -1726,7 +1726,7 @@ namespace TestHarness
 			InstallDateDisplay.Text = print.InstallDate;
 			DaySinceDisplay.Text = print.DaysSince;
 			IVRHexCodeDisplay.Text = print.IVRHexCode;
-			InstallTestCertificatesButton.Text = print.IVRSubmissionCode;
+			IVRSubmissionCodeDisplay.Text = print.IVRSubmissionCode;
 			ShowStatus(print.Answer);
 		}
 

@@ -21,7 +21,7 @@ namespace TestHarness.Tests
 			Assert.Matches("^(Not )?[Ii]n force", Get<TextBox>("DSTDisplay").Text);
 			Assert.Equal("3", Get<TextBox>("DaySinceDisplay").Text);
 			string hex = Get<TextBox>("IVRHexCodeDisplay").Text;
-			string grouped = Get<TextBox>("InstallTestCertificatesButton").Text;
+			string grouped = Get<TextBox>("IVRSubmissionCodeDisplay").Text;
 			Assert.Matches("^[0-9]{5}-[0-9]{5}-[0-9]{5}-[0-9]{5}$", grouped);
 			Assert.Equal(ulong.Parse(hex, NumberStyles.HexNumber), ulong.Parse(grouped.Replace("-", "")));
 			Type("cdkey", "KEY-2");
